@@ -176,9 +176,9 @@ namespace PSO2yomi
             do{
                 s = sr.ReadLine();
 
-                // Stops after index _MaxPage*MAX, so with 4 pages the 41st line at index 40 is the
-                // last one read; further lines are ignored.
-                if (idx > (_MaxPage * MAX))
+                // Stops once every slot is filled, so all 51 lines that Save wrote (indexes 0 to
+                // 50) are read; further lines are ignored.
+                if (idx >= strList.Count)
                 { s = null; }
                 if (s != null)
                 {

@@ -13,12 +13,19 @@ namespace PSO2yomi
 	public class mainform : System.Windows.Forms.Form
 	{
 		private System.ComponentModel.IContainer components;
+		private TabControl tabControl1;
+		private TabPage logPage;
+		private TabPage scPage;
 		private ListBox messageList;
+		private Button pageDownButton;
+		private Button pageUpButton;
+		private TextBox[] scBox;
 		private Timer timer1;
 
 		appdata ad;			//設定
 		FileCheck2 fc;		//ログの監視
 		mesbuffer mb;		//繰り返しのフィルタ
+		ExtraSC sc;			//ショートカット文書
 		string dir;			//設定ファイルのDir
 		string logDir;		//ログのDir
 
@@ -45,6 +52,14 @@ namespace PSO2yomi
 			mb.Max = ad.MesBuffer;
 			timer1.Interval = ad.interval;
 			timer1.Enabled = true;
+
+			sc = new ExtraSC();
+			for (int i = 0; i < scBox.Length; i++)
+			{
+				sc.AddTBox(i, scBox[i]);
+			}
+			sc.Load(Path.Combine(dir, "ExtraSC.txt"));
+			sc.ChangePage(0);
 		}
 
 		/// <summary>
@@ -104,6 +119,22 @@ namespace PSO2yomi
 			}
 		}
 
+		private void scBox_TextChanged(object sender, EventArgs e)
+		{
+			// 改行はExtraSCの形(\r\n)にする(Monoのテキストボックスは\nを返す)
+			sc.SetSC(string.Join("\r\n", ((TextBox)sender).Lines), Array.IndexOf(scBox, sender));
+		}
+
+		private void pageDownButton_Click(object sender, EventArgs e)
+		{
+			sc.PageDown();
+		}
+
+		private void pageUpButton_Click(object sender, EventArgs e)
+		{
+			sc.PageUp();
+		}
+
 		private void mainform_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			Rectangle b = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
@@ -113,6 +144,7 @@ namespace PSO2yomi
 			ad.WindHeight = b.Height;
 			ad.WindMode = WindowState == FormWindowState.Maximized ? 1 : WindowState == FormWindowState.Minimized ? 2 : 0;
 			SaveSettings(ad, Path.Combine(dir, "appdata.xml"));
+			sc.Save(Path.Combine(dir, "ExtraSC.txt"));
 		}
 
 		protected override void Dispose(bool disposing)
@@ -127,9 +159,49 @@ namespace PSO2yomi
 		private void InitializeComponent()
 		{
             components = new System.ComponentModel.Container();
+            tabControl1 = new TabControl();
+            logPage = new TabPage();
+            scPage = new TabPage();
             messageList = new ListBox();
+            pageDownButton = new Button();
+            pageUpButton = new Button();
+            scBox = new TextBox[10];
             timer1 = new Timer(components);
+            tabControl1.SuspendLayout();
+            logPage.SuspendLayout();
+            scPage.SuspendLayout();
             SuspendLayout();
+            // 
+            // tabControl1
+            // 
+            tabControl1.Controls.Add(logPage);
+            tabControl1.Controls.Add(scPage);
+            tabControl1.Dock = DockStyle.Fill;
+            tabControl1.Location = new Point(0, 0);
+            tabControl1.Name = "tabControl1";
+            tabControl1.SelectedIndex = 0;
+            tabControl1.Size = new Size(334, 111);
+            tabControl1.TabIndex = 0;
+            // 
+            // logPage
+            // 
+            logPage.Controls.Add(messageList);
+            logPage.Location = new Point(4, 22);
+            logPage.Name = "logPage";
+            logPage.Size = new Size(326, 85);
+            logPage.TabIndex = 0;
+            logPage.Text = "Log";
+            // 
+            // scPage
+            // 
+            scPage.AutoScroll = true;
+            scPage.Controls.Add(pageDownButton);
+            scPage.Controls.Add(pageUpButton);
+            scPage.Location = new Point(4, 22);
+            scPage.Name = "scPage";
+            scPage.Size = new Size(326, 85);
+            scPage.TabIndex = 1;
+            scPage.Text = "SC";
             // 
             // messageList
             // 
@@ -140,8 +212,42 @@ namespace PSO2yomi
             messageList.ItemHeight = 12;
             messageList.Location = new Point(0, 0);
             messageList.Name = "messageList";
-            messageList.Size = new Size(334, 111);
+            messageList.Size = new Size(326, 85);
             messageList.TabIndex = 0;
+            // 
+            // pageDownButton
+            // 
+            pageDownButton.Location = new Point(3, 3);
+            pageDownButton.Name = "pageDownButton";
+            pageDownButton.Size = new Size(30, 20);
+            pageDownButton.TabIndex = 0;
+            pageDownButton.Text = "<";
+            pageDownButton.Click += new EventHandler(pageDownButton_Click);
+            // 
+            // pageUpButton
+            // 
+            pageUpButton.Location = new Point(36, 3);
+            pageUpButton.Name = "pageUpButton";
+            pageUpButton.Size = new Size(30, 20);
+            pageUpButton.TabIndex = 1;
+            pageUpButton.Text = ">";
+            pageUpButton.Click += new EventHandler(pageUpButton_Click);
+            // 
+            // scBox0 - scBox9
+            // 
+            for (int i = 0; i < scBox.Length; i++)
+            {
+                scBox[i] = new TextBox();
+                scBox[i].AcceptsReturn = true;
+                scBox[i].Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+                scBox[i].Location = new Point(3, 26 + (i * 32));
+                scBox[i].Multiline = true;
+                scBox[i].Name = "scBox" + i.ToString();
+                scBox[i].Size = new Size(303, 30);
+                scBox[i].TabIndex = 2 + i;
+                scBox[i].TextChanged += new EventHandler(scBox_TextChanged);
+                scPage.Controls.Add(scBox[i]);
+            }
             // 
             // timer1
             // 
@@ -152,11 +258,14 @@ namespace PSO2yomi
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(334, 111);
-            Controls.Add(messageList);
+            Controls.Add(tabControl1);
             Name = "mainform";
             StartPosition = FormStartPosition.Manual;
             Text = "ChatLogReader";
             FormClosing += new FormClosingEventHandler(mainform_FormClosing);
+            tabControl1.ResumeLayout(false);
+            logPage.ResumeLayout(false);
+            scPage.ResumeLayout(false);
             ResumeLayout(false);
 		}
 	}
