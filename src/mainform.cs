@@ -17,6 +17,7 @@ namespace PSO2yomi
 		private TabPage logPage;
 		private TabPage scPage;
 		private ListBox messageList;
+		private Button idListButton;
 		private Button pageDownButton;
 		private Button pageUpButton;
 		private TextBox[] scBox;
@@ -26,6 +27,7 @@ namespace PSO2yomi
 		FileCheck2 fc;		//ログの監視
 		mesbuffer mb;		//繰り返しのフィルタ
 		ExtraSC sc;			//ショートカット文書
+		userclass uc = new userclass();	//見たID
 		string dir;			//設定ファイルのDir
 		string logDir;		//ログのDir
 
@@ -114,9 +116,34 @@ namespace PSO2yomi
 				if (mb.Stack(s))
 				{
 					messageList.Items.Add(s);
+					uc.record(s);
 					messageList.TopIndex = messageList.Items.Count - 1;
 				}
 			}
+		}
+
+		private void idListButton_Click(object sender, EventArgs e)
+		{
+			IdlistForm list = new IdlistForm();
+			list.setData(uc);
+			list.Show();
+		}
+
+		private void messageList_DoubleClick(object sender, EventArgs e)
+		{
+			if (messageList.SelectedItem == null)
+			{
+				return;
+			}
+			int slot;
+			int idx = uc.find((string)messageList.SelectedItem, out slot);
+			if (idx < 0)
+			{
+				return;
+			}
+			idinfo info = new idinfo();
+			info.setParam(uc.users[idx], idx, slot);
+			info.Show();
 		}
 
 		private void scBox_TextChanged(object sender, EventArgs e)
@@ -163,6 +190,7 @@ namespace PSO2yomi
             logPage = new TabPage();
             scPage = new TabPage();
             messageList = new ListBox();
+            idListButton = new Button();
             pageDownButton = new Button();
             pageUpButton = new Button();
             scBox = new TextBox[10];
@@ -186,6 +214,7 @@ namespace PSO2yomi
             // logPage
             // 
             logPage.Controls.Add(messageList);
+            logPage.Controls.Add(idListButton);
             logPage.Location = new Point(4, 22);
             logPage.Name = "logPage";
             logPage.Size = new Size(326, 85);
@@ -212,8 +241,19 @@ namespace PSO2yomi
             messageList.ItemHeight = 12;
             messageList.Location = new Point(0, 0);
             messageList.Name = "messageList";
-            messageList.Size = new Size(326, 85);
+            messageList.Size = new Size(326, 65);
             messageList.TabIndex = 0;
+            messageList.DoubleClick += new EventHandler(messageList_DoubleClick);
+            // 
+            // idListButton
+            // 
+            idListButton.Dock = DockStyle.Bottom;
+            idListButton.Location = new Point(0, 65);
+            idListButton.Name = "idListButton";
+            idListButton.Size = new Size(326, 20);
+            idListButton.TabIndex = 1;
+            idListButton.Text = "ID List";
+            idListButton.Click += new EventHandler(idListButton_Click);
             // 
             // pageDownButton
             // 

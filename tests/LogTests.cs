@@ -9,15 +9,16 @@ using Xunit;
 
 public class LogTests
 {
-    // 設定の既定値で HOME\SEGA\PHANTASYSTARONLINE2\log_ngs にあたるDir
-    static string NewDocs(out string logDir)
+    // a new Documents folder, and the log folder that the default settings name in it
+    internal static string NewDocs(out string logDir)
     {
         string docs = Path.Combine(Path.GetTempPath(), "clr" + Guid.NewGuid().ToString("N"));
-        logDir = Path.Combine(docs, "SEGA", "PHANTASYSTARONLINE2", "log_ngs");
+        appdata ad = new appdata();
+        logDir = (docs + ad.BaseDir2 + ad.LogDir2).Replace('\\', '/');
         return docs;
     }
 
-    static void Append(string file, Encoding ed, params string[] lines)
+    internal static void Append(string file, Encoding ed, params string[] lines)
     {
         bool bom = !File.Exists(file);
         using (FileStream fs = new FileStream(file, FileMode.Append))
@@ -28,7 +29,7 @@ public class LogTests
         }
     }
 
-    static string[] Shown(mainform form, int ticks)
+    internal static string[] Shown(mainform form, int ticks)
     {
         for (int i = 0; i < ticks; i++) form.timer1_Tick(null, EventArgs.Empty);
         ListBox list = (ListBox)form.Controls.Find("messageList", true)[0];
