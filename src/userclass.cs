@@ -16,9 +16,9 @@ namespace PSO2yomi
         /// </summary>
         public void record(string line)
         {
-            string[] f = line.Split('\t');
+            string[] f;
             int id;
-            if (f.Length < 5 || int.TryParse(f[3], out id) == false)
+            if (parse(line, out f, out id) == false)
             {
                 return;
             }
@@ -47,10 +47,10 @@ namespace PSO2yomi
         /// </summary>
         public int find(string line, out int slot)
         {
-            string[] f = line.Split('\t');
+            string[] f;
             int id;
             slot = 0;
-            if (f.Length < 5 || int.TryParse(f[3], out id) == false)
+            if (parse(line, out f, out id) == false)
             {
                 return -1;
             }
@@ -60,6 +60,16 @@ namespace PSO2yomi
                 slot = Math.Max(0, Array.FindIndex(users[idx].UserData, d => d.Name == f[4]));
             }
             return idx;
+        }
+
+        /// <summary>
+        /// 行をTABで分ける。名前まであり、プレイヤーIDが数字ならtrue
+        /// </summary>
+        static bool parse(string line, out string[] f, out int id)
+        {
+            f = line.Split('\t');
+            id = 0;
+            return f.Length >= 5 && int.TryParse(f[3], out id);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Windows.Forms;
 using PSO2yomi;
@@ -21,7 +20,7 @@ public class ShortcutTests
     [Fact]
     public void TextsOnFirstAndLastPageAreKeptAcrossStarts()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "clr" + Guid.NewGuid().ToString("N"));
+        string logDir, dir = LogTests.NewDocs(out logDir);
         Directory.CreateDirectory(dir);
         mainform first = new mainform(dir, dir);
         ShowTexts(first, 0);
