@@ -190,10 +190,10 @@ namespace PSO2yomi
                                 //モード０ならTABがクリアされるのでおまじないをしてしまう
                                 if (Mode == 0)
                                 {
-                                    // The - 1 removes the appended tab; each counted line adds RN
+                                    // Takes off the appended tab's bytes; each counted line adds RN
                                     // bytes. Example in UTF-16: a 10-character text plus tab is 22
-                                    // bytes, so with two lines oPos grows by 22-1+2*4 = 29.
-                                    oPos += ed.GetByteCount(strTxt) - 1 + (nWkPos * RN);
+                                    // bytes, so with two lines oPos grows by 22-2+2*4 = 28.
+                                    oPos += ed.GetByteCount(strTxt) - ed.GetByteCount("\t") + (nWkPos * RN);
                                 }
                                 //モード１ならマルマル移動するだけ
                                 if(Mode == 1)

@@ -40,11 +40,7 @@ namespace PSO2yomi
         public String RegStr2 = @"^\"";(^|\s)/ci\d+?((\s(\d+|nw|t\d|s\d+)){1,4});(^|\s)/(f|m|c)?la\s([_a-zA-Z0-9'-]+)(\ss\d)?;(^|\s)/((ca?o?(s|mo?u?f(lage)?)\w*)\s([*＊・\w]+)){1,2}\s*;/\w+\s*(on|off)\s*\d*\s*;(^|\s)/\w*;^\s";
                                                             //不要な圧縮文正規表現
         public String	RegAArt = "[\\\\\\{\\}\\|\\[\\]\'\\(\\)<>#\\%*\\+\\-\\?_？ωー＿／＼]+"; //アスキーアート正規表現
-        /// <summary>
-        /// The range uses the yen sign rather than a backslash, so it is not a \x20-\x7e escape as
-        /// written.
-        /// </summary>
-        public String   RegEngl = "^[ ¥x20-¥x7e]+$"; //半角英数字
+        public String   RegEngl = "^[ \\x20-\\x7e]+$"; //半角英数字
 
 		public String	Dir = "";	                //アプリのDir
         public int      interval = 200;             //インターバル(ms)

@@ -107,6 +107,13 @@ public class LogTests
         Append(sjis, ed, "a\tこんにちは", "続き", "b\tさようなら");
         Assert.Equal(new[] { "a\tこんにちは\t続き", "b\tさようなら\t" }, Read(fc, 2));
 
+        // mode 0 in the default UTF-16: the next message starts on a whole character
+        string u16 = Path.Combine(dir, "u16.txt");
+        Append(u16, Encoding.Unicode, "old\tline");
+        FileCheck2 fc16 = new FileCheck2(u16, 1, 0);
+        Append(u16, Encoding.Unicode, "a\tone", "b\ttwo");
+        Assert.Equal(new[] { "a\tone\t", "b\ttwo\t" }, Read(fc16, 2));
+
         // reset rereads from the start; a missing file is reported by Check and by reset
         Assert.True(fc.reset(sjis, 1, 0));
         Assert.Equal("old\tline\t", Read(fc, 1).Single());
