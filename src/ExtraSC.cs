@@ -55,7 +55,7 @@ namespace PSO2yomi
             {
                 strList.Add("");
             }
-            TBoxList = new TextBox[10];
+            TBoxList = new TextBox[MAX];
             _NowPage = 0;
 		}
 
@@ -131,7 +131,6 @@ namespace PSO2yomi
         /// <param name="no"></param>
         public void SetSC(string str, int no)
         {
-            int Index = (NowPage * MAX) + no;
             // no is 0 to 9 relative to the current page; page 2 slot 3 writes index 23.
             strList[(NowPage * MAX) + no] = str;
         }
